@@ -1,0 +1,20 @@
+[System.Serializable]
+public class Follow : UnityEngine.MonoBehaviour {
+	public UnityEngine.GameObject player  = null;
+	public float distance  = 10;
+	virtual public System.Collections.IEnumerator Start() {
+		// Waits so the vehicle's Start can rename itself "Player" first; Update runs before this
+		// and needs player set.
+		yield return new UnityEngine.WaitForSeconds(0.1f);
+		player = UnityEngine.GameObject.Find("Player");
+	}
+	virtual public void Update() {
+		// Keeps this object distance units behind the player on z only.
+		float z = player.transform.position.z - distance;
+		UnityEngine.Vector3 position = transform.position;
+		position.z = z;
+		transform.position = position;
+	}
+	virtual public void Main() {
+	}
+}
