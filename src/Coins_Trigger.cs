@@ -4,7 +4,7 @@ public class Coins_Trigger : UnityEngine.MonoBehaviour {
 	virtual public void Start() {
 	}
 	virtual public void OnTriggerEnter(UnityEngine.Collider other) {
-		if ((((string) other.transform.tag) == "Player")) {
+		if ((other.transform.tag == "Player")) {
 			// A pickup adds 100 here, and the spawned Effect_Score adds another 100 half a second
 			// later, 200 in all.
 			Score_Controller.score += 100;

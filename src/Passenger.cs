@@ -7,7 +7,7 @@ public class Passenger : UnityEngine.MonoBehaviour {
 		target = UnityEngine.GameObject.Find("Door").transform;
 	}
 	virtual public void OnTriggerStay(UnityEngine.Collider other) {
-		if ((((string) other.transform.tag) == "Player")) {
+		if ((other.transform.tag == "Player")) {
 			// The passenger is removed while the player overlaps it.
 			UnityEngine.Object.Destroy(gameObject);
 		}
