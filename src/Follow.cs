@@ -11,9 +11,8 @@ public class Follow : UnityEngine.MonoBehaviour {
 	virtual public void Update() {
 		if (player == null) return;
 		// Keeps this object distance units behind the player on z only.
-		float z = player.transform.position.z - distance;
 		UnityEngine.Vector3 position = transform.position;
-		position.z = z;
+		position.z = player.transform.position.z - distance;
 		transform.position = position;
 	}
 	virtual public void Main() {

@@ -4,13 +4,11 @@ public class Position_Find : UnityEngine.MonoBehaviour {
 		// Only the trigger named "CheckPoint_Create_Position" counts; the parent takes its x and z
 		// and keeps its own y.
 		if ((other.transform.name == "CheckPoint_Create_Position")) {
-			float x = other.transform.position.x;
 			UnityEngine.Vector3 position_x = transform.parent.transform.position;
-			position_x.x = x;
+			position_x.x = other.transform.position.x;
 			transform.parent.transform.position = position_x;
-			float z = other.transform.position.z;
 			UnityEngine.Vector3 position_z = transform.parent.transform.position;
-			position_z.z = z;
+			position_z.z = other.transform.position.z;
 			transform.parent.transform.position = position_z;
 			// Destroying this finder after the first match stops later overlaps from moving the
 			// parent again.
